@@ -76,12 +76,12 @@ namespace AndroidX.Room
 		}
 
 		/// <summary>
-		/// The only constructor, so an instance always wraps a Java object created elsewhere;
-		/// transfer tells the base whether this wrapper owns javaReference.
+		/// Wraps a Java object created elsewhere; transfer tells the base whether this wrapper
+		/// owns javaReference. The constructor taking a database and table names creates one.
 		/// </summary>
 		protected InvalidationTracker (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		public global::Java.Util.Concurrent.Atomic.AtomicBoolean? PendingRefresh {
+		public unsafe global::Java.Util.Concurrent.Atomic.AtomicBoolean? PendingRefresh {
 			// Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='InvalidationTracker']/method[@name='getPendingRefresh' and count(parameter)=0]"
 			[Register ("getPendingRefresh", "()Ljava/util/concurrent/atomic/AtomicBoolean;", "")]
 			get {
@@ -319,7 +319,8 @@ namespace AndroidX.Room
 			}
 
 			/// <summary>
-			/// Used by subclasses and by ObserverInvoker to wrap an existing Java observer.
+			/// Used by ObserverInvoker to wrap an existing Java observer; subclasses create one with
+			/// the constructor taking table names.
 			/// </summary>
 			protected Observer (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 

@@ -121,10 +121,24 @@ namespace AndroidX.Room
         }
 
         /// <summary>
-        /// Wraps an existing Java object instead of creating one; transfer states whether the new
-        /// wrapper takes over javaReference or only borrows it.
+        /// Wraps an existing Java object; transfer states whether the new wrapper takes over
+        /// javaReference or only borrows it. The parameterless constructor creates one.
         /// </summary>
         protected RoomDatabase(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {}
+
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase']/constructor[@name='RoomDatabase' and count(parameter)=0]"
+        [Register (".ctor", "()V", "")]
+        public unsafe RoomDatabase () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            const string __id = "()V";
+
+            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                return;
+
+            var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+            SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+            _members.InstanceMethods.FinishCreateInstance (__id, this, null);
+        }
 
         // Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase']/method[@name='clearAllTables' and count(parameter)=0]"
         [Register ("clearAllTables", "()V", "GetClearAllTablesHandler")]
@@ -1207,9 +1221,23 @@ namespace AndroidX.Room
 
             /// <summary>
             /// Wraps an existing Java callback object; transfer says whether the wrapper owns
-            /// javaReference.
+            /// javaReference. The parameterless constructor creates one.
             /// </summary>
             protected Callback(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {}
+
+            // Metadata.xml XPath constructor reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase.Callback']/constructor[@name='Callback' and count(parameter)=0]"
+            [Register (".ctor", "()V", "")]
+            public unsafe Callback () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+            {
+                const string __id = "()V";
+
+                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                    return;
+
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+                SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+                _members.InstanceMethods.FinishCreateInstance (__id, this, null);
+            }
 
             /// <summary>
             /// One cached delegate for each of the three callback methods Java can route to managed
@@ -1522,10 +1550,23 @@ namespace AndroidX.Room
             }
 
             /// <summary>
-            /// Protected even though the class is not abstract, so managed code gets instances by
-            /// wrapping existing Java objects or by subclassing.
+            /// Wraps an existing Java object; the public parameterless constructor creates one.
             /// </summary>
             protected MigrationContainer(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {}
+
+            // Metadata.xml XPath constructor reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase.MigrationContainer']/constructor[@name='MigrationContainer' and count(parameter)=0]"
+            [Register (".ctor", "()V", "")]
+            public unsafe MigrationContainer () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+            {
+                const string __id = "()V";
+
+                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                    return;
+
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+                SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+                _members.InstanceMethods.FinishCreateInstance (__id, this, null);
+            }
 
             /// <summary>
             /// Cached delegates for the two addMigrations overloads and findMigrationPath, the
@@ -1727,9 +1768,23 @@ namespace AndroidX.Room
 
             /// <summary>
             /// Wraps an existing Java object; transfer says whether this wrapper owns
-            /// javaReference.
+            /// javaReference. The parameterless constructor creates one.
             /// </summary>
             protected PrepackagedDatabaseCallback(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {}
+
+            // Metadata.xml XPath constructor reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase.PrepackagedDatabaseCallback']/constructor[@name='PrepackagedDatabaseCallback' and count(parameter)=0]"
+            [Register (".ctor", "()V", "")]
+            public unsafe PrepackagedDatabaseCallback () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+            {
+                const string __id = "()V";
+
+                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                    return;
+
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+                SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+                _members.InstanceMethods.FinishCreateInstance (__id, this, null);
+            }
 
             /// <summary>
             /// The only Java-overridable member of this class, cached on first request by the
