@@ -201,10 +201,13 @@ namespace JavaSide
             }
         }
 
+        /// <summary>Records a wrapper of a handle; the handle then outlives the call that handed it over.</summary>
         internal static void RegisterWrapper (IntPtr h, Java.Lang.Object wrapper)
         {
-            lock (gate)
+            lock (gate) {
                 wrappers [h] = new WeakReference<Java.Lang.Object> (wrapper);
+                transient.Remove (h);
+            }
         }
 
         public static bool IsBindingType (Type t) => t.GetCustomAttribute<RegisterAttribute> (false) is { DoNotGenerateAcw: true };
