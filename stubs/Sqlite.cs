@@ -165,7 +165,20 @@ namespace AndroidX.Sqlite.Db.Framework
                 lock (this) {
                     if (database is { IsOpen: true })
                         return database;
-                    var db = database = FrameworkSQLiteDatabase.Open (name ?? ":memory:");
+                    var db = FrameworkSQLiteDatabase.Open (name ?? ":memory:");
+                    try {
+                        Steps (db);
+                    } catch {
+                        db.Close ();
+                        throw;
+                    }
+                    return database = db;
+                }
+            }
+        }
+
+        void Steps (FrameworkSQLiteDatabase db)
+        {
                     Apply (db);
                     int version = db.Version;
                     if (version != callback.Version) {
@@ -184,9 +197,6 @@ namespace AndroidX.Sqlite.Db.Framework
                         }
                     }
                     callback.OnOpen (db);
-                    return db;
-                }
-            }
         }
 
         public void Close ()
@@ -200,6 +210,7 @@ namespace AndroidX.Sqlite.Db.Framework
     {
         internal readonly sqlite3 Db;
         readonly Stack<bool> levels = new ();
+        readonly List<WeakReference<FrameworkSQLiteStatement>> statements = new ();
         bool failed, open = true;
 
         FrameworkSQLiteDatabase (sqlite3 db) { Db = db; }
@@ -238,7 +249,15 @@ namespace AndroidX.Sqlite.Db.Framework
             return statement.ReadAll (cancellationSignal);
         }
 
-        public ISupportSQLiteStatement CompileStatement (string sql) => new FrameworkSQLiteStatement (this, sql);
+        public ISupportSQLiteStatement CompileStatement (string sql)
+        {
+            var statement = new FrameworkSQLiteStatement (this, sql);
+            lock (statements) {
+                statements.RemoveAll (w => !w.TryGetTarget (out _));
+                statements.Add (new (statement));
+            }
+            return statement;
+        }
 
         public void BeginTransaction () => Begin ("BEGIN EXCLUSIVE");
 
@@ -304,6 +323,10 @@ namespace AndroidX.Sqlite.Db.Framework
             if (!open)
                 return;
             open = false;
+            lock (statements)
+                foreach (var w in statements)
+                    if (w.TryGetTarget (out var statement))
+                        statement.Close ();
             raw.sqlite3_close_v2 (Db);
         }
     }
