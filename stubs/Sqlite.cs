@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Android.Runtime;
 using Java.Lang;
 using JavaSide;
@@ -386,9 +387,9 @@ namespace AndroidX.Sqlite.Db.Framework
             return raw.sqlite3_changes (database.Db);
         }
 
-        public long SimpleQueryForLong () => Convert.ToInt64 (Simple () ?? 0L);
+        public long SimpleQueryForLong () => Simple () switch { double real => (long) real, var value => Convert.ToInt64 (value ?? 0L, CultureInfo.InvariantCulture) };
 
-        public string? SimpleQueryForString () => Simple ()?.ToString ();
+        public string? SimpleQueryForString () => (Simple () as IConvertible)?.ToString (CultureInfo.InvariantCulture);
 
         object? Simple ()
         {
@@ -454,8 +455,8 @@ namespace AndroidX.Sqlite.Db.Framework
         public int GetColumnIndex (string columnName) => Array.FindIndex (columns, c => c.Equals (columnName, StringComparison.OrdinalIgnoreCase));
 
         object? Value (int columnIndex) => rows [Position] [columnIndex];
-        public string? GetString (int columnIndex) => Value (columnIndex)?.ToString ();
-        public long GetLong (int columnIndex) => Convert.ToInt64 (Value (columnIndex) ?? 0L);
+        public string? GetString (int columnIndex) => (Value (columnIndex) as IConvertible)?.ToString (CultureInfo.InvariantCulture);
+        public long GetLong (int columnIndex) => Value (columnIndex) switch { double real => (long) real, var value => Convert.ToInt64 (value ?? 0L, CultureInfo.InvariantCulture) };
         public int GetInt (int columnIndex) => (int) GetLong (columnIndex);
         public bool IsNull (int columnIndex) => Value (columnIndex) == null;
         public void Close () => IsClosed = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using AndroidX.Room;
@@ -69,6 +70,17 @@ public class DatabaseTests
         var cancelled = new Android.OS.CancellationSignal ();
         cancelled.Cancel ();
         Assert.Throws<Android.OS.OperationCanceledException> (() => db.Query (new SimpleSQLiteQuery ("SELECT * FROM notes"), cancelled));
+
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+        try {
+            var reals = db.Query ("SELECT 2.7, 1.5", []);
+            Assert.True (reals.MoveToFirst ());
+            Assert.Equal ((2L, "1.5"), (reals.GetLong (0), reals.GetString (1)));
+            Assert.Equal ((2L, "1.5"), (db.Db.CompileStatement ("SELECT 2.7").SimpleQueryForLong (), db.Db.CompileStatement ("SELECT 1.5").SimpleQueryForString ()));
+        } finally {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
