@@ -173,31 +173,31 @@ namespace AndroidX.Room
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='InvalidationTracker']/method[@name='notifyObserversByTableNames' and count(parameter)=1 and parameter[1][@type='java.lang.String...']]"
 		[Register ("notifyObserversByTableNames", "([Ljava/lang/String;)V", "")]
-		public unsafe void NotifyObserversByTableNames (params string[]? p0)
+		public unsafe void NotifyObserversByTableNames (params string[]? tables)
 		{
 			// Copies the names into a new Java String array held as a local reference;
 			// NotifyObserversByTableNames("users", "orders") gives a two-element array, and a call
 			// with no names gives an empty one.
-			var native_p0 = JNIEnv.NewArray (p0);
+			var native_tables = JNIEnv.NewArray (tables);
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (native_p0);
+				__args [0] = new JniArgumentValue (native_tables);
 				// Nonvirtual and registered without a handler, so managed subclasses cannot
 				// intercept this call.
 				_members.InstanceMethods.InvokeNonvirtualVoidMethod ("notifyObserversByTableNames.([Ljava/lang/String;)V", this, __args);
 			} finally {
-				// Skipped when p0 is null, since there is no managed array to update, or when no
+				// Skipped when tables is null, since there is no managed array to update, or when no
 				// Java array was made.
-				if (p0 != null) {
-					if (native_p0 != IntPtr.Zero) {
-						// Writes the Java array's elements back into p0 before the local reference
-						// is deleted, so p0 reflects any change made to the array on the Java
+				if (tables != null) {
+					if (native_tables != IntPtr.Zero) {
+						// Writes the Java array's elements back into tables before the local reference
+						// is deleted, so tables reflects any change made to the array on the Java
 						// side.
-						JNIEnv.CopyArray (native_p0, p0);
-						JNIEnv.DeleteLocalRef (native_p0);
+						JNIEnv.CopyArray (native_tables, tables);
+						JNIEnv.DeleteLocalRef (native_tables);
 					}
 				}
-				GC.KeepAlive (p0);
+				GC.KeepAlive (tables);
 			}
 		}
 
@@ -350,7 +350,7 @@ namespace AndroidX.Room
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='InvalidationTracker']/class[@name='Observer']/method[@name='onInvalidated' and count(parameter)=1 and parameter[1][@type='java.util.Set&lt;java.lang.String&gt;']]"
 			[Register ("onInvalidated", "(Ljava/util/Set;)V", "GetOnInvalidated_Ljava_util_Set_Handler")]
-			public abstract void OnInvalidated (global::System.Collections.Generic.ICollection<string?>? p0);
+			public abstract void OnInvalidated (global::System.Collections.Generic.ICollection<string?>? tables);
 
 		}
 

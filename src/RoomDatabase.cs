@@ -150,7 +150,7 @@ namespace AndroidX.Room
 
         // Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase']/method[@name='createOpenHelper' and count(parameter)=1 and parameter[1][@type='androidx.room.DatabaseConfiguration']]"
         [Register ("createOpenHelper", "(Landroidx/room/DatabaseConfiguration;)Landroidx/sqlite/db/SupportSQLiteOpenHelper;", "GetCreateOpenHelper_Landroidx_room_DatabaseConfiguration_Handler")]
-        protected abstract global::AndroidX.Sqlite.Db.ISupportSQLiteOpenHelper CreateOpenHelper (global::AndroidX.Room.DatabaseConfiguration p0);
+        protected abstract global::AndroidX.Sqlite.Db.ISupportSQLiteOpenHelper CreateOpenHelper (global::AndroidX.Room.DatabaseConfiguration config);
 
         /// <summary>
         /// Not virtual and registered with an empty connector, so Java never routes
@@ -660,14 +660,14 @@ namespace AndroidX.Room
 
         // Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase']/method[@name='compileStatement' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         [Register ("compileStatement", "(Ljava/lang/String;)Landroidx/sqlite/db/SupportSQLiteStatement;", "GetCompileStatement_Ljava_lang_String_Handler")]
-        public virtual unsafe global::AndroidX.Sqlite.Db.ISupportSQLiteStatement CompileStatement (string p0)
+        public virtual unsafe global::AndroidX.Sqlite.Db.ISupportSQLiteStatement CompileStatement (string sql)
         {
             const string __id = "compileStatement.(Ljava/lang/String;)Landroidx/sqlite/db/SupportSQLiteStatement;";
-            // NewString makes a Java string from p0 as a local reference owned by this method.
-            var native_p0 = JNIEnv.NewString (p0);
+            // NewString makes a Java string from sql as a local reference owned by this method.
+            var native_sql = JNIEnv.NewString (sql);
             try {
         		JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-        		__args [0] = new JniArgumentValue (native_p0);
+        		__args [0] = new JniArgumentValue (native_sql);
         		var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
         		// The statement wrapper takes over the returned local reference, so only the
         		// string reference is deleted in finally.
@@ -675,7 +675,7 @@ namespace AndroidX.Room
 			} finally {
                         // Runs even if the Java call throws, so the string reference never
                         // outlives the call.
-                        JNIEnv.DeleteLocalRef (native_p0);
+                        JNIEnv.DeleteLocalRef (native_sql);
             }
         }
 
@@ -953,20 +953,20 @@ namespace AndroidX.Room
 
         // Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase']/method[@name='query' and count(parameter)=1 and parameter[1][@type='androidx.sqlite.db.SupportSQLiteQuery']]"
         [Register ("query", "(Landroidx/sqlite/db/SupportSQLiteQuery;)Landroid/database/Cursor;", "")]
-        public unsafe global::Android.Database.ICursor Query (global::AndroidX.Sqlite.Db.ISupportSQLiteQuery p0)
+        public unsafe global::Android.Database.ICursor Query (global::AndroidX.Sqlite.Db.ISupportSQLiteQuery query)
         {
             // Not virtual and has an empty connector, so Java never calls back into managed code
             // for this overload; InvokeNonvirtual always runs RoomDatabase's own Java query.
             const string __id = "query.(Landroidx/sqlite/db/SupportSQLiteQuery;)Landroid/database/Cursor;";
             try {
         		JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-        		__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+        		__args [0] = new JniArgumentValue (query == null ? IntPtr.Zero : ((global::Java.Lang.Object) query).Handle);
             	var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
         		// The cursor wrapper takes over the returned local reference; a null result
         		// becomes null.
         		return global::Java.Lang.Object.GetObject<global::Android.Database.ICursor> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-                GC.KeepAlive (p0);
+                GC.KeepAlive (query);
             }
         }
 
@@ -1482,24 +1482,24 @@ namespace AndroidX.Room
 
             // Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase.JournalMode']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
             [Register ("valueOf", "(Ljava/lang/String;)Landroidx/room/RoomDatabase$JournalMode;", "")]
-            public static unsafe global::AndroidX.Room.RoomDatabase.JournalMode ValueOf (string p0)
+            public static unsafe global::AndroidX.Room.RoomDatabase.JournalMode ValueOf (string name)
             {
                 // A static method, so the key is resolved against the enum class and no instance
                 // is passed.
                 const string __id = "valueOf.(Ljava/lang/String;)Landroidx/room/RoomDatabase$JournalMode;";
                 // The name becomes a local Java string owned by this method and released in
                 // finally.
-                var native_p0 = JNIEnv.NewString (p0);
+                var native_name = JNIEnv.NewString (name);
             	try {
             	    JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-            	    __args [0] = new JniArgumentValue (native_p0);
+            	    __args [0] = new JniArgumentValue (native_name);
             	    // Java's enum valueOf throws IllegalArgumentException for a name that matches
             	    // no constant, and the exception surfaces here; for example, "TRUNCATE"
             	    // resolves to the same constant the Truncate property reads.
             	    var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
             	    return global::Java.Lang.Object.GetObject<global::AndroidX.Room.RoomDatabase.JournalMode> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
             	} finally {
-            	    JNIEnv.DeleteLocalRef (native_p0);
+            	    JNIEnv.DeleteLocalRef (native_name);
             	}
             }
 
@@ -1675,7 +1675,7 @@ namespace AndroidX.Room
 
             // Metadata.xml XPath method reference: path="/api/package[@name='androidx.room']/class[@name='RoomDatabase.MigrationContainer']/method[@name='contains' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='int']]"
             [Register ("contains", "(II)Z", "")]
-            public unsafe bool Contains (int p0, int p1)
+            public unsafe bool Contains (int start, int end)
             {
                 // "(II)Z" means two int parameters and a boolean result; not virtual and with an
                 // empty connector, so Java never calls back into managed code for contains.
@@ -1684,8 +1684,8 @@ namespace AndroidX.Room
         		// Ints travel by value in JniArgumentValue, so there are no references to create
         		// or delete and no try/finally is needed.
         		JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-        		__args [0] = new JniArgumentValue (p0);
-        		__args [1] = new JniArgumentValue (p1);
+        		__args [0] = new JniArgumentValue (start);
+        		__args [1] = new JniArgumentValue (end);
             	// For example, Contains(1, 3) passes 1 and 3 as the two ints and returns Java's
             	// answer unchanged.
             	var __rm = _members.InstanceMethods.InvokeNonvirtualBooleanMethod (__id, this, __args);
