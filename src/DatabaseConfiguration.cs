@@ -75,7 +75,7 @@ namespace AndroidX.Room
         {
             const string __id = "(Ljava/lang/String;Landroidx/room/RoomDatabase$MigrationContainer;Ljava/util/List;ZLandroidx/room/RoomDatabase$JournalMode;Ljava/util/concurrent/Executor;Ljava/util/concurrent/Executor;ZLjava/util/List;Ljava/util/List;)V";
 
-            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+            if (Handle != IntPtr.Zero)
                 return;
 
             var native_name = JNIEnv.NewString (name);
@@ -94,7 +94,7 @@ namespace AndroidX.Room
                 __args [7] = new JniArgumentValue (requireMigration);
                 __args [8] = new JniArgumentValue (native_typeConverters);
                 __args [9] = new JniArgumentValue (native_autoMigrationSpecs);
-                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
                 SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance (__id, this, __args);
             } finally {

@@ -23,15 +23,15 @@ namespace AndroidX.Room {
 		{
 			const string __id = "(Landroidx/room/RoomDatabase;[Ljava/lang/String;)V";
 
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			var native_tableNames = JNIEnv.NewArray (tableNames);
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-				__args [0] = new JniArgumentValue ((database == null) ? IntPtr.Zero : ((global::Java.Lang.Object) database).Handle);
+				__args [0] = new JniArgumentValue ((database == null) ? IntPtr.Zero : database.Handle);
 				__args [1] = new JniArgumentValue (native_tableNames);
-				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {
@@ -56,14 +56,14 @@ namespace AndroidX.Room {
 			{
 				const string __id = "([Ljava/lang/String;)V";
 
-				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				if (Handle != IntPtr.Zero)
 					return;
 
 				var native_tables = JNIEnv.NewArray (tables);
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					__args [0] = new JniArgumentValue (native_tables);
-					var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+					var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
 					SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 					_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 				} finally {

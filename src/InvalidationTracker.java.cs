@@ -126,7 +126,7 @@ namespace AndroidX.Room
 				// this call, which is all the JNI invocation needs.
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null observer is sent as a Java null reference.
-				__args [0] = new JniArgumentValue ((observer == null) ? IntPtr.Zero : ((global::Java.Lang.Object) observer).Handle);
+				__args [0] = new JniArgumentValue ((observer == null) ? IntPtr.Zero : observer.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// Keeps the observer wrapper reachable until the Java call returns, so its handle
@@ -164,7 +164,7 @@ namespace AndroidX.Room
 			const string __id = "addWeakObserver.(Landroidx/room/InvalidationTracker$Observer;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((observer == null) ? IntPtr.Zero : ((global::Java.Lang.Object) observer).Handle);
+				__args [0] = new JniArgumentValue ((observer == null) ? IntPtr.Zero : observer.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				GC.KeepAlive (observer);
@@ -289,7 +289,7 @@ namespace AndroidX.Room
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// Same marshalling as AddObserver: a null observer is passed as a Java null.
-				__args [0] = new JniArgumentValue ((observer == null) ? IntPtr.Zero : ((global::Java.Lang.Object) observer).Handle);
+				__args [0] = new JniArgumentValue ((observer == null) ? IntPtr.Zero : observer.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				GC.KeepAlive (observer);

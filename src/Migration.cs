@@ -62,13 +62,13 @@ namespace AndroidX.Room.Migration
         {
             const string __id = "(II)V";
 
-            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+            if (Handle != IntPtr.Zero)
                 return;
 
             JniArgumentValue* __args = stackalloc JniArgumentValue [2];
             __args [0] = new JniArgumentValue (startVersion);
             __args [1] = new JniArgumentValue (endVersion);
-            var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+            var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
             SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
             _members.InstanceMethods.FinishCreateInstance (__id, this, __args);
         }

@@ -132,10 +132,10 @@ namespace AndroidX.Room
         {
             const string __id = "()V";
 
-            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+            if (Handle != IntPtr.Zero)
                 return;
 
-            var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+            var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
             SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
             _members.InstanceMethods.FinishCreateInstance (__id, this, null);
         }
@@ -838,7 +838,7 @@ namespace AndroidX.Room
         		JniArgumentValue* __args = stackalloc JniArgumentValue [1];
         		// The existing handle of klass is passed directly with no new local reference, so
         		// there is nothing to delete; a null klass becomes a zero handle.
-        		__args [0] = new JniArgumentValue (klass == null ? IntPtr.Zero : ((global::Java.Lang.Object) klass).Handle);
+        		__args [0] = new JniArgumentValue (klass == null ? IntPtr.Zero : klass.Handle);
         		var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
         		return global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
@@ -904,7 +904,7 @@ namespace AndroidX.Room
         		JniArgumentValue* __args = stackalloc JniArgumentValue [1];
         		// A null configuration is passed to Java as a zero handle; what Java does with it
         		// is up to the Java init method.
-        		__args [0] = new JniArgumentValue ((configuration == null) ? IntPtr.Zero : ((global::Java.Lang.Object) configuration).Handle);
+        		__args [0] = new JniArgumentValue ((configuration == null) ? IntPtr.Zero : configuration.Handle);
             	_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
                 // Keeps configuration alive until Java returns, since only its raw handle was
@@ -1002,7 +1002,7 @@ namespace AndroidX.Room
         		JniArgumentValue* __args = stackalloc JniArgumentValue [2];
         		__args [0] = new JniArgumentValue ((query == null) ? IntPtr.Zero : ((global::Java.Lang.Object) query).Handle);
         		// A null signal is passed as a zero handle rather than rejected here.
-        		__args [1] = new JniArgumentValue ((signal == null) ? IntPtr.Zero : ((global::Java.Lang.Object) signal).Handle);
+        		__args [1] = new JniArgumentValue ((signal == null) ? IntPtr.Zero : signal.Handle);
         		var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
         		return global::Java.Lang.Object.GetObject<global::Android.Database.ICursor> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
@@ -1231,10 +1231,10 @@ namespace AndroidX.Room
             {
                 const string __id = "()V";
 
-                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                if (Handle != IntPtr.Zero)
                     return;
 
-                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
                 SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance (__id, this, null);
             }
@@ -1560,10 +1560,10 @@ namespace AndroidX.Room
             {
                 const string __id = "()V";
 
-                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                if (Handle != IntPtr.Zero)
                     return;
 
-                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
                 SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance (__id, this, null);
             }
@@ -1688,8 +1688,7 @@ namespace AndroidX.Room
         		__args [1] = new JniArgumentValue (end);
             	// For example, Contains(1, 3) passes 1 and 3 as the two ints and returns Java's
             	// answer unchanged.
-            	var __rm = _members.InstanceMethods.InvokeNonvirtualBooleanMethod (__id, this, __args);
-        		return __rm;
+            	return _members.InstanceMethods.InvokeNonvirtualBooleanMethod (__id, this, __args);
 			}
 
 #pragma warning disable 0169
@@ -1778,10 +1777,10 @@ namespace AndroidX.Room
             {
                 const string __id = "()V";
 
-                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+                if (Handle != IntPtr.Zero)
                     return;
 
-                var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
                 SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance (__id, this, null);
             }
