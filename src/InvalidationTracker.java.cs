@@ -186,13 +186,13 @@ namespace AndroidX.Room
 				// intercept this call.
 				_members.InstanceMethods.InvokeNonvirtualVoidMethod ("notifyObserversByTableNames.([Ljava/lang/String;)V", this, __args);
 			} finally {
-				// Skipped when tables is null, since there is no managed array to update, or when no
-				// Java array was made.
+				// Skipped when tables is null, since there is no managed array to update, or when
+				// no Java array was made.
 				if (tables != null) {
 					if (native_tables != IntPtr.Zero) {
-						// Writes the Java array's elements back into tables before the local reference
-						// is deleted, so tables reflects any change made to the array on the Java
-						// side.
+						// Writes the Java array's elements back into tables before the local
+						// reference is deleted, so tables reflects any change made to the array on
+						// the Java side.
 						JNIEnv.CopyArray (native_tables, tables);
 						JNIEnv.DeleteLocalRef (native_tables);
 					}
